@@ -234,6 +234,7 @@ public class gameplay : MonoBehaviour {
 		}
 		if (levelselection.lvl15) 
 		{
+			rcccam.SetActive(false);
 			cam2.SetActive(true);
 			level15.SetActive (true);
 		}
