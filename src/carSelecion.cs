@@ -11,7 +11,7 @@ public class CarSelecion : MonoBehaviour {
 	/// </summary>
 	public static int counter=0;
 	public AudioClip click;
-	private GameObject ausioSource;
+	private GameObject audioSource;
 	public GameObject car1;
 	public GameObject car3;
 	public GameObject car2;
@@ -28,7 +28,7 @@ public class CarSelecion : MonoBehaviour {
 		ADManager.HideNativeBanner ("Large2");
         // Found by name; if no object called "Click" exists, every click sound throws a
         // NullReferenceException.
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
 
 
 
@@ -97,7 +97,7 @@ public class CarSelecion : MonoBehaviour {
 
 		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
-			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+			audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 			Application.LoadLevel ("Menu");
 		}
 
@@ -105,7 +105,7 @@ public class CarSelecion : MonoBehaviour {
 
 	public void CounterLeft()
 	{
-		ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+		audioSource.GetComponent<AudioSource>().PlayOneShot(click);
 		if (counter>0)
         {
             counter--;
@@ -116,7 +116,7 @@ public class CarSelecion : MonoBehaviour {
 
     public void CounterRight()
     {
-        ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         if (counter < 3)
         {
             counter++;
