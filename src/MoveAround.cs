@@ -15,7 +15,6 @@ public class MoveAround : MonoBehaviour {
 	public GameObject leftArrow;
 	public GameObject RightArrow;
 	public static int activeObjectIdx;
-	private int i;
 
 	// Use this for initialization
 	void Start () 
